@@ -32,7 +32,9 @@ public static class Program {
 			StartGameController menu = Add<StartGameController>("StartMenu");
 			menu.txtName = Add<Text>("txtName");
 			menu.enterNameDialog = new GameObject("enterNameDialog");
-			menu.inputName = Add<InputField>("inputName", new GameObject("panel", menu.enterNameDialog));
+			GameObject panel = new GameObject("panel", menu.enterNameDialog);
+			Label("txtEnterName", "Enter your name", panel);
+			menu.inputName = Add<InputField>("inputName", panel);
 			menu.player = Add<SoundPlayer>("player");
 			menu.player.gameObject.AddComponent<AudioSource>();
 			Add<StartAppBackPlugin>("StartAppBackPlugin");
@@ -71,16 +73,16 @@ public static class Program {
 		return new GameObject(name, parent).AddComponent<T>();
 	}
 
-	static Text Label(string name, string text) {
-		Text label = Add<Text>(name);
+	static Text Label(string name, string text, GameObject parent = null) {
+		Text label = Add<Text>(name, parent);
 		label.text = text;
 		return label;
 	}
 
 	/// <summary>
 	/// One typed command: "wait seconds" lets game time pass; "type object text", "key Escape" and
-	/// "Method [arg]" act as the player would, then one frame runs. Then the scene's name and every
-	/// visible Text are printed.
+	/// "Method [arg]" act as the player would, then three frames run, so that a scene it loads has
+	/// started. Then the scene's name and every visible Text are printed.
 	/// </summary>
 	public static void Execute(string line) {
 		string[] words = line.Trim().Split(new[] { ' ' }, 2);
@@ -98,7 +100,7 @@ public static class Program {
 			} else {
 				Click(words[0], arg);
 			}
-			Engine.Frame(1f / 60);
+			Engine.Run(0.05f);
 		});
 		Console.WriteLine("[" + Engine.loadedLevelName + "] " + string.Join(" | ", Engine.objects.Where(o => o.activeInHierarchy)
 			.Select(o => o.GetComponent<Text>()).Where(t => t != null).Select(t => t.name + ": " + t.text).ToArray()));

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,37 +11,49 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Starts a scene as the example builds it, on a fresh device, and reads what it shows.</summary>
-static class Play {
-	public static StringWriter output;
+/// <summary>Each test starts on a fresh device, loads scenes as the example builds them, and reads what they show.</summary>
+public abstract class Play {
+	protected readonly StringWriter output = new StringWriter();
 
-	public static void Start(string scene) {
+	protected Play() {
 		File.Delete("PlayerPrefs.txt");
 		Global.score = Global.countToShowPlash = 0;
 		Global.UserName = null;
 		Engine.quit = false;
-		Console.SetOut(output = new StringWriter());
+		Service.addNewScoreUrl = "http://127.0.0.1:5081/api/Score/AddNewScore";
+		Service.addNewAnsAnswerUrl = "http://127.0.0.1:5081/api/Answer/AddNewAnswerModel";
+		Console.SetOut(output);
 		Program.RegisterScenes();
-		Application.LoadLevel(scene);
-		Engine.Run(0.1f);
 	}
 
-	public static T Find<T>() where T : Component {
+	protected static void Load(string scene) {
+		Application.LoadLevel(scene);
+		Engine.Run(0.05f);
+	}
+
+	protected static T Find<T>() where T : Component {
 		return Engine.objects.Select(o => o.GetComponent<T>()).First(c => c != null);
 	}
 
-	public static string Text(string name) {
-		return Engine.objects.First(o => o.name == name).GetComponent<Text>().text;
+	protected static GameObject Object(string name) {
+		return Engine.objects.First(o => o.name == name);
 	}
 
-	/// <summary>Points the scores service at a listener on 127.0.0.1 and returns the path and body of what send posts.</summary>
-	public static string Receive(Action send) {
+	protected static string Text(string name) {
+		return Object(name).GetComponent<Text>().text;
+	}
+
+	/// <summary>The notes of the current question, which the player hears.</summary>
+	protected static List<int> Question() {
+		return (List<int>)typeof(MainGameController).GetField("question", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Find<MainGameController>());
+	}
+
+	/// <summary>Listens on the scores service's address and returns the path and body of what send posts.</summary>
+	protected static string Receive(Action send) {
 		HttpListener listener = new HttpListener();
 		listener.Prefixes.Add("http://127.0.0.1:5081/");
 		listener.Start();
 		try {
-			Service.addNewScoreUrl = "http://127.0.0.1:5081/api/Score/AddNewScore";
-			Service.addNewAnsAnswerUrl = "http://127.0.0.1:5081/api/Answer/AddNewAnswerModel";
 			Task<string> received = listener.GetContextAsync().ContinueWith(task => {
 				HttpListenerContext context = task.Result;
 				string body = new StreamReader(context.Request.InputStream).ReadToEnd();
