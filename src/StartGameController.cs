@@ -12,7 +12,7 @@ public class StartGameController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Screen.orientation = ScreenOrientation.Landscape;
-		name = PlayerPrefs.GetString ("name");
+		name = PlayerPrefs.GetString ("username");
 		// GetString returns an empty string when no name was saved, so the first launch asks for a
 		// name.
 		if (name == string.Empty) {
@@ -37,7 +37,7 @@ public class StartGameController : MonoBehaviour {
 		//Keep name for the game
 		Global.UserName = name;
 		//Save name to device
-		PlayerPrefs.SetString("name",name);
+		PlayerPrefs.SetString("username",name);
 		// Writes to storage now, not only when the app quits.
 		PlayerPrefs.Save();
 		txtName.text = "Welcome "+ name + ". Let show your music talent!";

@@ -5,13 +5,15 @@ using Xunit;
 public class NameTests : Play {
 
 	[Fact]
-	public void EnteringANameSavesItAndOpensTheStartMenu() {
+	public void EnteringANameSavesItAndTheStartMenuGreetsIt() {
 		Load("Name");
 		Program.Execute("type ipName Ann");
 		Program.Execute("EnterName");
 		Assert.Equal("Ann", PlayerPrefs.GetString("username"));
 		Assert.Equal("Ann", Global.UserName);
 		Assert.Equal("StartMenu", Engine.loadedLevelName);
+		Assert.Equal("Welcome Ann. Let show your music talent!", Text("txtName"));
+		Assert.False(Object("enterNameDialog").activeSelf);
 	}
 
 	[Fact]
@@ -36,6 +38,7 @@ public class StartMenuTests : Play {
 		Assert.True(Object("enterNameDialog").activeSelf);
 		Program.Execute("type inputName Bob");
 		Program.Execute("GetName");
+		Assert.Equal("Bob", PlayerPrefs.GetString("username"));
 		Assert.Equal("Welcome Bob. Let show your music talent!", Text("txtName"));
 		Assert.False(Object("enterNameDialog").activeSelf);
 		Program.Execute("PlayGame");
