@@ -58,7 +58,6 @@ namespace UnityEngine {
 	}
 
 	public struct Vector3 {
-		public float x, y, z;
 	}
 
 	public class MonoBehaviour : Component {
@@ -224,6 +223,7 @@ namespace UnityEngine {
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers) {
 			using (WebClient client = new WebClient()) {
+				// Content-Length may not be set by hand here; the client sends it from the body.
 				foreach (KeyValuePair<string, string> header in headers)
 					if (header.Key != "Content-Length")
 						client.Headers[header.Key] = header.Value;
