@@ -90,9 +90,7 @@ public static class Program {
 		Engine.Catch(() => {
 			if (words[0] == "wait") {
 				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
-				return;
-			}
-			if (words[0] == "type") {
+			} else if (words[0] == "type") {
 				string[] field = arg.Split(new[] { ' ' }, 2);
 				Engine.objects.First(o => o.name == field[0]).GetComponent<InputField>().text = field.Length > 1 ? field[1] : "";
 			} else if (words[0] == "key") {
@@ -100,8 +98,9 @@ public static class Program {
 			} else {
 				Click(words[0], arg);
 			}
-			Engine.Run(0.05f);
 		});
+		if (words[0] != "wait")
+			Engine.Run(0.05f);
 		Console.WriteLine("[" + Engine.loadedLevelName + "] " + string.Join(" | ", Engine.objects.Where(o => o.activeInHierarchy)
 			.Select(o => o.GetComponent<Text>()).Where(t => t != null).Select(t => t.name + ": " + t.text).ToArray()));
 	}
