@@ -13,6 +13,7 @@ using Xunit;
 
 /// <summary>Each test starts on a fresh device, loads scenes as the example builds them, and reads what they show.</summary>
 public abstract class Play {
+	const string scoresService = "http://127.0.0.1:5081/";
 	protected readonly StringWriter output = new StringWriter();
 
 	protected Play() {
@@ -20,8 +21,8 @@ public abstract class Play {
 		Global.score = Global.countToShowPlash = 0;
 		Global.UserName = null;
 		Engine.quit = false;
-		Service.addNewScoreUrl = "http://127.0.0.1:5081/api/Score/AddNewScore";
-		Service.addNewAnsAnswerUrl = "http://127.0.0.1:5081/api/Answer/AddNewAnswerModel";
+		Service.addNewScoreUrl = scoresService + "api/Score/AddNewScore";
+		Service.addNewAnsAnswerUrl = scoresService + "api/Answer/AddNewAnswerModel";
 		Console.SetOut(output);
 		Program.RegisterScenes();
 	}
@@ -51,7 +52,7 @@ public abstract class Play {
 	/// <summary>Listens on the scores service's address and returns the path and body of what send posts.</summary>
 	protected static string Receive(Action send) {
 		HttpListener listener = new HttpListener();
-		listener.Prefixes.Add("http://127.0.0.1:5081/");
+		listener.Prefixes.Add(scoresService);
 		listener.Start();
 		try {
 			Task<string> received = listener.GetContextAsync().ContinueWith(task => {
