@@ -13,15 +13,19 @@ public static class Program {
 
 	/// <summary>The first argument is the scores service's base URL; it defaults to the stand-in's.</summary>
 	public static void Main(string[] args) {
-		string hostUrl = args.Length > 0 ? args[0] : "http://127.0.0.1:5080/";
-		Service.addNewScoreUrl = hostUrl + "api/Score/AddNewScore";
-		Service.addNewAnsAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
+		PointScoresAt(args.Length > 0 ? args[0] : "http://127.0.0.1:5080/");
 		RegisterScenes();
 		Application.LoadLevel("Name");
 		Execute("wait 0.1");
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			Execute(line);
+	}
+
+	/// <summary>Both URLs are computed once from Service.hostUrl, so setting hostUrl alone would change neither.</summary>
+	public static void PointScoresAt(string hostUrl) {
+		Service.addNewScoreUrl = hostUrl + "api/Score/AddNewScore";
+		Service.addNewAnsAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
 	}
 
 	public static void RegisterScenes() {

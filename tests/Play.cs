@@ -21,8 +21,7 @@ public abstract class Play {
 		Global.score = Global.countToShowPlash = 0;
 		Global.UserName = null;
 		Engine.quit = false;
-		Service.addNewScoreUrl = scoresService + "api/Score/AddNewScore";
-		Service.addNewAnsAnswerUrl = scoresService + "api/Answer/AddNewAnswerModel";
+		Program.PointScoresAt(scoresService);
 		Console.SetOut(output);
 		Program.RegisterScenes();
 	}

@@ -103,7 +103,7 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in scripts)
 				Send(script, "Update");
 			foreach (KeyValuePair<IEnumerator, double> routine in due)
-				if (routine.Value <= now + 1e-6 && waiting.ContainsKey(routine.Key))
+				if (routine.Value <= now + 1e-6)
 					Resume(routine.Key);
 			Input.released.Clear();
 			if (levelToLoad != null) {
