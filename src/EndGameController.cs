@@ -28,8 +28,9 @@ public class EndGameController : MonoBehaviour {
 		txtNewScore.text = Global.score.ToString ();
 		//if New Score> best core so set new score to bestcore
 		if (Global.score > bestcore) {
-			// The stored best is only overwritten when beaten.
+			// The stored best is only overwritten when beaten, and the new best is shown.
 			PlayerPrefs.SetInt ("bestcore", Global.score);
+			txtBestCore.text = Global.score.ToString ();
 		}
 		//Set screen as Landscape
 		Screen.orientation = ScreenOrientation.Landscape;

@@ -58,6 +58,10 @@ public class MainGameController : MonoBehaviour {
 	/// currentQuestionIndex.
 	/// </summary>
 	public void Answer(int i){
+		// With no heart left the game is lost; answers no longer count.
+		if (Heart <= 0) {
+			return;
+		}
 		//Determine answer is corrext or not
 		if (i == question[currentQuestionIndex]) {
 			RenderFunnyText(5);
@@ -169,8 +173,8 @@ public class MainGameController : MonoBehaviour {
 			NumberNoteOfLevel ++;
 		}
 		Level ++;
-		// Level 2 maps to message 0, level 6 to message 4.
-		RenderFunnyText (Level - 2);
+		// Level 2 maps to message 0, level 6 and above to message 4.
+		RenderFunnyText (Mathf.Min (Level - 2, 4));
 	}
 
 	void HideAllQuestionText()
@@ -306,8 +310,9 @@ public class MainGameController : MonoBehaviour {
 	{
 		//If time is 0,game is stoped
 		if (myTimer.currentState == Timer.TimerState.Stop) {
-			// A stopped timer ends the game.
+			// A stopped timer ends the game once; pausing it keeps the next frames from losing again.
 			StartCoroutine(LoseGame());
+			myTimer.currentState = Timer.TimerState.Pause;
 		}
 	}
 }

@@ -137,8 +137,8 @@ public class Service : MonoBehaviour
     }
 
     /// <summary>
-    /// Writes the body only; the response is never read, so the service's reply and any errors go
-    /// unseen.
+    /// Writes the body, then fetches and closes the response, which releases the connection; an
+    /// error reply throws.
     /// </summary>
     IEnumerator SendRequest()
     {
@@ -147,6 +147,7 @@ public class Service : MonoBehaviour
         {
             httpStream.Write(raw, 0, raw.Length);
         }
+        request.GetResponse().Close();
     }
 
     public static IEnumerator WaitForRequest(WWW www, Action<string> callback)

@@ -9,7 +9,7 @@ public class EndGameTests : Play {
 		PlayerPrefs.SetInt("bestcore", 3);
 		Assert.Equal("/api/Score/AddNewScore {\"score\":5,\"UserId\":\"" + SystemInfo.deviceUniqueIdentifier + "\"}", Receive(() => Load("EndGame")));
 		Assert.Equal("5", Text("txtNewScore"));
-		Assert.Equal("3", Text("txtBestCore"));
+		Assert.Equal("5", Text("txtBestCore"));
 		Assert.Equal(5, PlayerPrefs.GetInt("bestcore", 0));
 		Assert.Contains("StartApp adds a AUTOMATIC banner at the BOTTOM", output.ToString());
 		Program.Execute("OnclickRateMe");

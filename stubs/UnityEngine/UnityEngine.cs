@@ -141,6 +141,10 @@ namespace UnityEngine {
 		public static float deltaTime;
 	}
 
+	public static class Mathf {
+		public static int Min(int a, int b) { return Math.Min(a, b); }
+	}
+
 	public static class Application {
 		public static void LoadLevel(string name) { Engine.levelToLoad = name; }
 		public static void Quit() { Engine.quit = true; }
