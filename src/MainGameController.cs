@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using System.Collections;
 
 public class MainGameController : MonoBehaviour {
 
@@ -88,7 +87,7 @@ public class MainGameController : MonoBehaviour {
 		} else {
 			Heart --;
 			// With three hearts, remaining 2, 1, 0 map to messages -1, -2, -3.
-			RenderFunnyText(Heart - 3);
+			RenderFunnyText(Heart - NUMBER_HEART_START);
 			if(Heart <= 0)
 			{
 				StartCoroutine(LoseGame());
@@ -110,7 +109,7 @@ public class MainGameController : MonoBehaviour {
 	IEnumerator LoseGame()
 	{
 		Global.score = Score;
-		lose.gameObject.SetActive(true);
+		lose.SetActive(true);
 		yield return new WaitForSeconds(2f);
 		Application.LoadLevel("EndGame");
 	}
@@ -193,7 +192,7 @@ public class MainGameController : MonoBehaviour {
 		
 			// All slots are hidden; PopInAndPlay then shows only the first NumberNoteOfLevel, one
 			// every 0.5s.
-			questionNotes[i].gameObject.SetActive(false);
+			questionNotes[i].SetActive(false);
 		}
 		//popin and play note
 		StartCoroutine (PopInAndPlay());
@@ -236,10 +235,7 @@ public class MainGameController : MonoBehaviour {
 		//Finds Heart place
 		heartPositions = new List<Vector3>();
 		for (int i=0;i<hearts.Count;i++) {
-			Vector3 v3;
-			v3 = new Vector3();
-			v3 = hearts[i].transform.position;
-			heartPositions.Add(v3);
+			heartPositions.Add(hearts[i].transform.position);
 		}
 	}
 

@@ -48,7 +48,7 @@ public class StartGameController : MonoBehaviour {
 	{
 		if (show) {
 			enterNameDialog.SetActive(true);
-			UITransition.PopIn(enterNameDialog.transform.GetChild(0).transform);
+			UITransition.PopIn(enterNameDialog.transform.GetChild(0));
 		}
 		else
 		{
