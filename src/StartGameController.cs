@@ -7,20 +7,20 @@ public class StartGameController : MonoBehaviour {
 	public Text txtName;
 	public GameObject enterNameDialog;
 	public InputField inputName;
-	private string name;
+	private string username;
 
 	// Use this for initialization
 	void Start () {
 		Screen.orientation = ScreenOrientation.Landscape;
-		name = PlayerPrefs.GetString ("username");
+		username = PlayerPrefs.GetString ("username");
 		// GetString returns an empty string when no name was saved, so the first launch asks for a
 		// name.
-		if (name == string.Empty) {
+		if (username == string.Empty) {
 			ShowDialog(true);
 		} else {
 			ShowDialog(false);
-			txtName.text = "Welcome "+ name + ". Let show your music talent!";
-			Global.UserName = name;
+			txtName.text = "Welcome "+ username + ". Let show your music talent!";
+			Global.UserName = username;
 		}
 
 
@@ -33,14 +33,14 @@ public class StartGameController : MonoBehaviour {
 	}
 	public void GetName()
 	{
-		name = inputName.text;
+		username = inputName.text;
 		//Keep name for the game
-		Global.UserName = name;
+		Global.UserName = username;
 		//Save name to device
-		PlayerPrefs.SetString("username",name);
+		PlayerPrefs.SetString("username",username);
 		// Writes to storage now, not only when the app quits.
 		PlayerPrefs.Save();
-		txtName.text = "Welcome "+ name + ". Let show your music talent!";
+		txtName.text = "Welcome "+ username + ". Let show your music talent!";
 		ShowDialog(false);
 	}
 
