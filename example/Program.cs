@@ -25,7 +25,7 @@ public static class Program {
 	/// <summary>Both URLs are computed once from Service.hostUrl, so setting hostUrl alone would change neither.</summary>
 	public static void PointScoresAt(string hostUrl) {
 		Service.addNewScoreUrl = hostUrl + "api/Score/AddNewScore";
-		Service.addNewAnsAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
+		Service.addNewAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
 	}
 
 	public static void RegisterScenes() {

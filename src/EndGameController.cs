@@ -15,9 +15,9 @@ public class EndGameController : MonoBehaviour {
 		myService.AddNewScoreWWW ();
 		// Counts visits to this screen; the splash ad shows on every 10th visit, then the count
 		// restarts.
-		Global.countToShowPlash++;
-		if (Global.countToShowPlash == 10) {
-			Global.countToShowPlash = 0;
+		Global.countToShowSplash++;
+		if (Global.countToShowSplash == 10) {
+			Global.countToShowSplash = 0;
 			StartApp.StartAppWrapper.showSplash ();
 
 		}

@@ -8,6 +8,6 @@ using UnityEngine.UI;
 /// </summary>
 public class Global {
 	public static int score = 0;
-	public static int countToShowPlash;
+	public static int countToShowSplash;
 	public static string UserName;
 }

@@ -131,7 +131,7 @@ public class MainGameController : MonoBehaviour {
 
 	public void GetNewQuestion()
 	{
-		RecoveHeart();
+		RecoverHeart();
 		questioncount++;
 		// The count is raised first, so the level goes up on the 10th, 20th, … question.
 		if (questioncount > 0 && questioncount % QUESTIONS_TO_NEWLEVEL_COUNT == 0) {
@@ -154,7 +154,7 @@ public class MainGameController : MonoBehaviour {
 	
 	}
 
-	void RecoveHeart()
+	void RecoverHeart()
 	{
 		for (int i=0; i < hearts.Count; i++) {
 			// Every new question refills hearts to three, so misses only count within one

@@ -16,7 +16,7 @@ public class Service : MonoBehaviour
     /// these URLs.
     /// </summary>
     public static string addNewScoreUrl = hostUrl + "api/Score/AddNewScore";
-    public static string addNewAnsAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
+    public static string addNewAnswerUrl = hostUrl + "api/Answer/AddNewAnswerModel";
 
     public Score myScore;
     public AnswerModel myAnswer;
@@ -77,7 +77,7 @@ public class Service : MonoBehaviour
 
     public void AddNewUserAnswer()
     {
-        request = WebRequest.Create(addNewAnsAnswerUrl);
+        request = WebRequest.Create(addNewAnswerUrl);
         request.Method = "POST";
         request.ContentType = "application/json";
 
@@ -97,7 +97,7 @@ public class Service : MonoBehaviour
         headers.Add("Content-Type", "application/json");
         headers.Add("Content-Length", raw.Length.ToString());
 
-        WWW request = new WWW(addNewAnsAnswerUrl, raw, headers);
+        WWW request = new WWW(addNewAnswerUrl, raw, headers);
         StartCoroutine(WaitForRequest(request, result =>
         {
             Debug.Log(result);

@@ -23,13 +23,13 @@ public class EndGameTests : Play {
 	public void ABestNotBeatenIsKeptAndEveryTenthVisitShowsASplash() {
 		Global.score = 2;
 		PlayerPrefs.SetInt("bestcore", 3);
-		Global.countToShowPlash = 8;
+		Global.countToShowSplash = 8;
 		Load("EndGame");
 		Assert.Equal(3, PlayerPrefs.GetInt("bestcore", 0));
 		Assert.DoesNotContain("splash", output.ToString());
 		Load("EndGame");
 		Assert.Contains("StartApp shows a splash ad", output.ToString());
-		Assert.Equal(0, Global.countToShowPlash);
+		Assert.Equal(0, Global.countToShowSplash);
 		Program.Execute("QuitGame");
 		Assert.True(Engine.quit);
 	}

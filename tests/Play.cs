@@ -18,7 +18,7 @@ public abstract class Play {
 
 	protected Play() {
 		File.Delete("PlayerPrefs.txt");
-		Global.score = Global.countToShowPlash = 0;
+		Global.score = Global.countToShowSplash = 0;
 		Global.UserName = null;
 		Engine.quit = false;
 		Program.PointScoresAt(scoresService);
